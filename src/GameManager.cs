@@ -812,6 +812,7 @@ public class GameManager : MonoBehaviour
 		GameStates.RegisterStates (GAME_STATE.LEADERBOARD, LeaderBoard);
 		GameStates.RegisterStates (GAME_STATE.ENDMISSION, EndMission);
 		GameStates.RegisterStates (GAME_STATE.HIGHESTSCORE, HighestScore);
+		GameStates.RegisterStates (GAME_STATE.INAPPPOPUP, InAppSuccessFailPopups);
 	}
 
 	/// <summary>
@@ -2161,6 +2162,7 @@ public class GameManager : MonoBehaviour
 				ParseJSON.instance.lag_count = 11;
 				PlayerPrefs.SetInt("LanguageNumber",ParseJSON.instance.lag_count);
 				ParseJSON.instance.ParseJSONData ();
+				DisplayLanguage.SharedInstance.DisplayAllTexts ();
 			}else if (lagfadecount == 3) {
 				ParseJSON.instance.lag_count = 11;
 				PlayerPrefs.SetInt("LanguageNumber",ParseJSON.instance.lag_count);

@@ -214,7 +214,7 @@ public class GooglePlayIntegration : MonoBehaviour
         allplayersMonthly.Add(p13);
         LeaderboardPlayer p14 = new LeaderboardPlayer();
         p14.playername = "BestGamer677";
-        p14.playerscore = "599score0";
+        p14.playerscore = "5990";
         p14.playerImage = playeremptyTextures[13];
         p14.rank = "14";
         allplayersDaily.Add(p14);

@@ -1,0 +1,28 @@
+/// <summary>
+/// The languages of LANGUAGES/0.json to LANGUAGES/21.json, in ParseJSON.lag_count order.
+/// </summary>
+public enum LANGUAGE
+{
+	ENGLISH,
+	SPANISH,
+	FRENCH,
+	GERMAN,
+	ITALIAN,
+	PORTUGUESE,
+	RUSSIAN,
+	TURKISH,
+	DUTCH,
+	POLISH,
+	SWEDISH,
+	INDONESIAN,
+	JAPANESE,
+	KOREAN,
+	CHINESE,
+	ARABIC,
+	HINDI,
+	VIETNAMESE,
+	THAI,
+	DANISH,
+	NORWEGIAN,
+	CZECH
+}

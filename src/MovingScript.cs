@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Plays the story's reward round: on load it enters STORY; when every symbol is caught the reward
+/// is paid in coins and REWARD shows it.
+/// </summary>
+public class MovingScript : MonoBehaviour
+{
+	public static MovingScript SharedInstance;
+	public bool isClick;
+	public CollisionSymbol[] symbols;
+	public Text rewardText;
+	int reward;
+	int caught;
+
+	void Awake()
+	{
+		SharedInstance = this;
+		CollisionSymbol.ismove = false;
+	}
+
+	void Start()
+	{
+		GameManager.SharedInstance.isGamePause = false;
+		GameStates.SetCurrent_State_TO (GAME_STATE.STORY);
+	}
+
+	public void Catch(int value)
+	{
+		reward += value;
+		caught++;
+		if (caught == symbols.Length) {
+			CollisionSymbol.ismove = false;
+			GameManager.SharedInstance.updateCoins (reward);
+			rewardText.text = "+" + reward;
+			GameStates.SetCurrent_State_TO (GAME_STATE.REWARD);
+		}
+	}
+}
