@@ -37,6 +37,8 @@ public class StartTests
 			game.Run("click play", "wait 5", "click pause", "click mainmenu", "wait 1");
 		}
 		Assert.Contains("rateus/ratemsg: Enjoying the game?", game.Screen);
+		Assert.Contains("rateus/btnratetxt: Rate now", game.Screen);
+		Assert.Contains("Opening address: https://play.google.com/store/apps/details?id=com.quadarex.up", game.Run("click btnrate"));
 		game.Run("click btnlater");
 		Assert.Contains("mainmenu/PlayButton: Play", game.Screen);
 		Assert.Equal(1, game.Pref("FirstRate"));
