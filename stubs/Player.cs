@@ -30,7 +30,7 @@ namespace UnityEngine
 			foreach (Type t in Assembly.GetExecutingAssembly().GetTypes())
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 					if (m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>() != null) m.Invoke(null, null);
-			Engine.EndOfFrame();
+			Engine.LoadPendingScene();
 		}
 
 		/// <summary>Carries out one command and returns what is then on screen.</summary>

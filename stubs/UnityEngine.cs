@@ -306,9 +306,10 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Runs one frame: Start, Update, coroutines, then deferred destroys and a scene load.</summary>
+		/// <summary>Runs one frame: a scene load asked for, Start, Update, coroutines, then deferred destroys.</summary>
 		public static void Frame()
 		{
+			LoadPendingScene();
 			Time.frameCount++;
 			Time.time = Time.frameCount * FrameTime;
 			List<MonoBehaviour> live = ActiveComponents().OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
@@ -335,14 +336,17 @@ namespace UnityEngine
 				toDestroy.Clear();
 				foreach (Object o in list) DestroyNow(o);
 			}
-			if (pendingScene != null)
-			{
-				string scene = pendingScene;
-				pendingScene = null;
-				foreach (GameObject g in objects.ToList()) if (g.transform.parent == null && !g.keepOnLoad) DestroyNow(g);
-				UnityEngine.SceneManagement.SceneManager.Loaded(scene);
-			}
 			PlayerPrefs.SaveIfChanged();
+		}
+
+		/// <summary>A load destroys every object not kept with DontDestroyOnLoad, then the new scene's objects come in.</summary>
+		internal static void LoadPendingScene()
+		{
+			if (pendingScene == null) return;
+			string scene = pendingScene;
+			pendingScene = null;
+			foreach (GameObject g in objects.ToList()) if (g.transform.parent == null && !g.keepOnLoad) DestroyNow(g);
+			UnityEngine.SceneManagement.SceneManager.Loaded(scene);
 		}
 
 		static void DestroyNow(Object o)
@@ -641,7 +645,7 @@ namespace UnityEngine.SceneManagement
 		static string active = "";
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static Scene GetActiveScene() { return new Scene { name = active }; }
-		/// <summary>Loads at the end of the frame: every object not kept with DontDestroyOnLoad is destroyed.</summary>
+		/// <summary>Loads at the start of the next frame.</summary>
 		public static void LoadScene(string sceneName) { Engine.pendingScene = sceneName; }
 		internal static void Loaded(string sceneName)
 		{
