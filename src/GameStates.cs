@@ -12,15 +12,23 @@ public static class GameStates
 	public static GAME_STATE currentState;
 	public static GAME_STATE previousState;
 	public static StateHandler _currentState;
+	static GAME_STATE underPopup;
 
 	public static void RegisterStates(GAME_STATE state, StateHandler handler)
 	{
 		states[state] = handler;
 	}
 
+	/// <summary>
+	/// The purchase-result popup is an overlay: leaving it gives back the previous state that the
+	/// screen under it had, so going back from there does not return to the popup.
+	/// </summary>
 	public static void SetCurrent_State_TO(GAME_STATE state)
 	{
-		previousState = currentState;
+		if (state == GAME_STATE.INAPPPOPUP) {
+			underPopup = previousState;
+		}
+		previousState = currentState == GAME_STATE.INAPPPOPUP ? underPopup : currentState;
 		currentState = state;
 		states.TryGetValue(state, out _currentState);
 		if (GameManager.SharedInstance != null) {
