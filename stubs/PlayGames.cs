@@ -1,5 +1,5 @@
 // Stand-in for the Play Games plug-in (GooglePlayGames, GooglePlayGames.BasicApi): one local player
-// (name from PLAYER_NAME), scores kept per leaderboard with their time in playgames.json under
+// (name from PLAYER_NAME) whose sign-in answers on the next frame, scores kept per leaderboard with their time in playgames.json under
 // PLAYER_DATA and returned ranked for the asked span, progress reports and sign-out recorded.
 using System;
 using System.Collections.Generic;
@@ -32,9 +32,12 @@ namespace GooglePlayGames
 			public bool authenticated { get; set; }
 			public void Authenticate(Action<bool> callback)
 			{
-				authenticated = true;
-				Console.WriteLine("Play Games: signed in as " + userName);
-				callback(true);
+				Engine.Later(() =>
+				{
+					authenticated = true;
+					Console.WriteLine("Play Games: signed in as " + userName);
+					callback(true);
+				});
 			}
 		}
 

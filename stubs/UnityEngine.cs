@@ -157,6 +157,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Object> toDestroy = new List<Object>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		static readonly List<Action> later = new List<Action>();
 		internal static string pendingScene;
 		public static bool quit;
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -169,7 +170,7 @@ namespace UnityEngine
 				g.destroyed = true;
 				foreach (Component c in g.components) c.destroyed = true;
 			}
-			objects.Clear(); toDestroy.Clear(); coroutines.Clear();
+			objects.Clear(); toDestroy.Clear(); coroutines.Clear(); later.Clear();
 			pendingScene = null; quit = false;
 			Time.frameCount = 0; Time.time = 0;
 			Input.keysDown.Clear();
@@ -177,6 +178,9 @@ namespace UnityEngine
 			UnityEngine.SceneManagement.SceneManager.Reset();
 			Resources.cache.Clear();
 		}
+
+		/// <summary>Runs an answer of an outside service at the start of the next frame, as a callback arrives.</summary>
+		public static void Later(Action action) { later.Add(action); }
 
 		internal static GameObject GameObjectOf(Object o) { return o as GameObject ?? ((Component)o).gameObject; }
 
@@ -310,6 +314,12 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			LoadPendingScene();
+			foreach (Action action in later.ToList())
+			{
+				later.Remove(action);
+				try { action(); }
+				catch (Exception ex) { Report(ex); }
+			}
 			Time.frameCount++;
 			Time.time = Time.frameCount * FrameTime;
 			List<MonoBehaviour> live = ActiveComponents().OfType<MonoBehaviour>().Where(b => b.enabled).ToList();

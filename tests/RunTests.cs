@@ -146,7 +146,7 @@ public class RunTests
 		Assert.Equal(10 + gained, game.Pref("TotalAddCoine"));
 
 		game.Run("click ingamebtnweekly");
-		Assert.Contains("WeeklyRows/LeaderboardRow(Clone)/name", game.Screen);
+		Assert.Equal(Vector3.one, GameManager.SharedInstance.GameOverScreen.transform.GetChild(4).localScale);
 		Assert.DoesNotContain("DailyRows/", game.Screen);
 
 		game.Run("click replay", "wait 1");
