@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Plays the story's reward round: on load it enters STORY; when every symbol is caught the reward
-/// is paid in coins and REWARD shows it.
+/// Plays the story's reward round: on load it enters STORY (the first visit is the mini tutorial);
+/// when every symbol is caught the reward is paid in coins and REWARD shows it.
 /// </summary>
 public class MovingScript : MonoBehaviour
 {
@@ -22,6 +22,10 @@ public class MovingScript : MonoBehaviour
 
 	void Start()
 	{
+		// The first visit ("MiniTutorial" 0 from the reward button) plays the mini tutorial.
+		if (PlayerPrefs.GetInt ("MiniTutorial") == 0) {
+			PlayerPrefs.SetInt ("MiniTutorial", 1);
+		}
 		GameManager.SharedInstance.isGamePause = false;
 		GameStates.SetCurrent_State_TO (GAME_STATE.STORY);
 	}
