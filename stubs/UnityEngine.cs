@@ -34,7 +34,6 @@ namespace UnityEngine
 			return o;
 		}
 		public static Object FindObjectOfType(Type type) { return Engine.ActiveComponents().FirstOrDefault(type.IsInstanceOfType); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 	}
 
 	public class GameObject : Object
@@ -81,7 +80,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		internal Component CloneRaw() { return (Component)MemberwiseClone(); }
 	}
@@ -142,7 +140,6 @@ namespace UnityEngine
 			parentTransform = p;
 			if (p != null) p.children.Add(this);
 		}
-		public Transform Find(string n) { return children.FirstOrDefault(c => c.gameObject.name == n); }
 	}
 
 	public class RectTransform : Transform
@@ -470,7 +467,6 @@ namespace UnityEngine
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
-		public static float Clamp01(float f) { return Math.Clamp(f, 0f, 1f); }
 	}
 
 	public struct Vector2

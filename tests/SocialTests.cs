@@ -58,7 +58,7 @@ public class SocialTests
 	{
 		var game = new GameRun(GameRun.Returning(("RocketPow", 2), (PlayersPrefData.useRocket, 29)));
 		string printed = game.Run("wait 1", "click play", "wait 5", "click rocket", "click rocket");
-		Assert.Single(printed.Split('\n').Where(l => l.Contains("achievement ACHIEVEMENT_ID_ROCKET at 100%")));
+		Assert.Single(printed.Split('\n'), l => l.Contains("achievement ACHIEVEMENT_ID_ROCKET at 100%"));
 		Assert.Equal(30, game.Pref(PlayersPrefData.useRocket));
 		printed = game.Run("click pause", "click mainmenu", "wait 1", "click achivement");
 		Assert.Contains("Play Games: achievements screen (ACHIEVEMENT_ID_ROCKET)", printed);
