@@ -61,7 +61,8 @@ public class DisplayLanguage : MonoBehaviour
 		Set (gm.buyText1, p.Buy);
 	}
 
-	static void Set(Text label, string value)
+	/// <summary>Writes a label that is bound now; an unbound one (null) is skipped.</summary>
+	public static void Set(Text label, string value)
 	{
 		if (label != null) {
 			label.text = value;

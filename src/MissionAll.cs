@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Three missions at a time: a score in one run, rockets used and shields used. Their level is kept
@@ -54,31 +53,31 @@ public class MissionAll : MonoBehaviour
 	public void assingtext()
 	{
 		GameManager gm = GameManager.SharedInstance;
-		Set (gm.mission1text, Describe (1));
-		Set (gm.mission2text, Describe (2));
-		Set (gm.mission3text, Describe (3));
-		Set (gm.mission1, State (1));
-		Set (gm.mission2, State (2));
-		Set (gm.mission3, State (3));
+		DisplayLanguage.Set (gm.mission1text, Describe (1));
+		DisplayLanguage.Set (gm.mission2text, Describe (2));
+		DisplayLanguage.Set (gm.mission3text, Describe (3));
+		DisplayLanguage.Set (gm.mission1, State (1));
+		DisplayLanguage.Set (gm.mission2, State (2));
+		DisplayLanguage.Set (gm.mission3, State (3));
 	}
 
 	public void assignMissions()
 	{
 		GameManager gm = GameManager.SharedInstance;
-		Set (gm.pmission1text, Describe (1) + ": " + State (1));
-		Set (gm.pmission2text, Describe (2) + ": " + State (2));
-		Set (gm.pmission3text, Describe (3) + ": " + State (3));
-		Set (gm.emission1text, Describe (1) + ": " + State (1));
-		Set (gm.emission2text, Describe (2) + ": " + State (2));
-		Set (gm.emission3text, Describe (3) + ": " + State (3));
+		DisplayLanguage.Set (gm.pmission1text, Describe (1) + ": " + State (1));
+		DisplayLanguage.Set (gm.pmission2text, Describe (2) + ": " + State (2));
+		DisplayLanguage.Set (gm.pmission3text, Describe (3) + ": " + State (3));
+		DisplayLanguage.Set (gm.emission1text, Describe (1) + ": " + State (1));
+		DisplayLanguage.Set (gm.emission2text, Describe (2) + ": " + State (2));
+		DisplayLanguage.Set (gm.emission3text, Describe (3) + ": " + State (3));
 	}
 
 	public void UpdateLeftMission()
 	{
 		GameManager gm = GameManager.SharedInstance;
-		Set (gm.mission1left, Left (1));
-		Set (gm.mission2left, Left (2));
-		Set (gm.mission3left, Left (3));
+		DisplayLanguage.Set (gm.mission1left, Left (1));
+		DisplayLanguage.Set (gm.mission2left, Left (2));
+		DisplayLanguage.Set (gm.mission3left, Left (3));
 	}
 
 	string Left(int mission)
@@ -104,12 +103,5 @@ public class MissionAll : MonoBehaviour
 		}
 		assingtext ();
 		assignMissions ();
-	}
-
-	static void Set(Text label, string value)
-	{
-		if (label != null) {
-			label.text = value;
-		}
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -24,14 +23,14 @@ public class WorkShopScript : MonoBehaviour
 	public void UpdateText()
 	{
 		GameManager gm = GameManager.SharedInstance;
-		Set (gm.magTimervalue, Describe ("Magnet"));
-		Set (gm.shieldTimervalue, Describe ("Shield"));
-		Set (gm.rocketTimervalue, Describe ("Time"));
-		Set (gm.powerupno1text, "" + PlayerPrefs.GetInt ("RocketPow"));
-		Set (gm.powerupno2text, "" + PlayerPrefs.GetInt ("ShieldPow"));
-		Set (gm.powerupcoin1text, "50");
-		Set (gm.powerupcoin2text, "50");
-		Set (gm.workshopcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.magTimervalue, Describe ("Magnet"));
+		DisplayLanguage.Set (gm.shieldTimervalue, Describe ("Shield"));
+		DisplayLanguage.Set (gm.rocketTimervalue, Describe ("Time"));
+		DisplayLanguage.Set (gm.powerupno1text, "" + PlayerPrefs.GetInt ("RocketPow"));
+		DisplayLanguage.Set (gm.powerupno2text, "" + PlayerPrefs.GetInt ("ShieldPow"));
+		DisplayLanguage.Set (gm.powerupcoin1text, "50");
+		DisplayLanguage.Set (gm.powerupcoin2text, "50");
+		DisplayLanguage.Set (gm.workshopcointxt, "" + gm.totalcoins);
 	}
 
 	string Describe(string upgrade)
@@ -77,12 +76,5 @@ public class WorkShopScript : MonoBehaviour
 		}
 		PlayerPrefs.SetInt (upgrade + "Level", level + 1);
 		UpdateText ();
-	}
-
-	static void Set(Text label, string value)
-	{
-		if (label != null) {
-			label.text = value;
-		}
 	}
 }
