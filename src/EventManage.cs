@@ -48,22 +48,19 @@ public class EventManage : MonoBehaviour
 	{
 		GameManager gm = GameManager.SharedInstance;
 		gm.totalcoins = PlayersPrefData.GetInt (PlayersPrefData.totalcoins, 0);
-		foreach (Text label in new[] { gm.coinetxt, gm.shoptotalcointxt, gm.workshopcointxt, gm.missiontotalcointxt, gm.mainleadercointxt }) {
-			if (label != null) {
-				label.text = "" + gm.totalcoins;
-			}
-		}
+		DisplayLanguage.Set (gm.coinetxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.shoptotalcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.workshopcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.missiontotalcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.mainleadercointxt, "" + gm.totalcoins);
 	}
 
 	public void ShowAppleCoin()
 	{
 		GameManager gm = GameManager.SharedInstance;
 		gm.TotalApple = PlayerPrefs.GetInt ("TotalApple");
-		foreach (Text label in new[] { gm.appletxt, gm.shopappletxt }) {
-			if (label != null) {
-				label.text = "" + gm.TotalApple;
-			}
-		}
+		DisplayLanguage.Set (gm.appletxt, "" + gm.TotalApple);
+		DisplayLanguage.Set (gm.shopappletxt, "" + gm.TotalApple);
 		ShowCoin ();
 	}
 

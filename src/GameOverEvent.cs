@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// The run's twin of EventManage: coins shown in game, and power-ups bought there, whose price is
@@ -18,11 +17,10 @@ public class GameOverEvent : MonoBehaviour
 	{
 		GameManager gm = GameManager.SharedInstance;
 		gm.totalcoins = PlayersPrefData.GetInt (PlayersPrefData.totalcoins, 0);
-		foreach (Text label in new[] { gm.overtotalcointxt, gm.ingameshopcointxt, gm.ingameworkshopcointxt, gm.totalcoinRocketBuy }) {
-			if (label != null) {
-				label.text = "" + gm.totalcoins;
-			}
-		}
+		DisplayLanguage.Set (gm.overtotalcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.ingameshopcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.ingameworkshopcointxt, "" + gm.totalcoins);
+		DisplayLanguage.Set (gm.totalcoinRocketBuy, "" + gm.totalcoins);
 	}
 
 	public void Pow1Up()
@@ -57,16 +55,10 @@ public class GameOverEvent : MonoBehaviour
 	void ShowPowers()
 	{
 		GameManager gm = GameManager.SharedInstance;
-		foreach (Text label in new[] { gm.powerupno1textingame, gm.powerupno1textingame1 }) {
-			if (label != null) {
-				label.text = "" + PlayerPrefs.GetInt ("RocketPow");
-			}
-		}
-		foreach (Text label in new[] { gm.powerupno2textingame, gm.powerupno2textingame1 }) {
-			if (label != null) {
-				label.text = "" + PlayerPrefs.GetInt ("ShieldPow");
-			}
-		}
+		DisplayLanguage.Set (gm.powerupno1textingame, "" + PlayerPrefs.GetInt ("RocketPow"));
+		DisplayLanguage.Set (gm.powerupno1textingame1, "" + PlayerPrefs.GetInt ("RocketPow"));
+		DisplayLanguage.Set (gm.powerupno2textingame, "" + PlayerPrefs.GetInt ("ShieldPow"));
+		DisplayLanguage.Set (gm.powerupno2textingame1, "" + PlayerPrefs.GetInt ("ShieldPow"));
 		GamePlayEventManager.SharedInstance.checkPowers ();
 	}
 }
