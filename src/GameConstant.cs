@@ -14,8 +14,11 @@ public class GameConstant : MonoBehaviour
 		SharedInstance = this;
 	}
 
+	/// <summary>Writes both prices and shows both revive buttons again after a trip to the shop hid one.</summary>
 	public void ShowRetryPrice()
 	{
+		GameManager.SharedInstance.txtbtncointry.gameObject.SetActive (true);
+		GameManager.SharedInstance.txtbtnappletry.gameObject.SetActive (true);
 		GameManager.SharedInstance.txtbtncointry.text = "" + RetryCoin;
 		GameManager.SharedInstance.txtbtnappletry.text = "" + RetryApple;
 	}

@@ -840,6 +840,11 @@ public class GameManager : MonoBehaviour
 		totalcoins = PlayerPrefs.GetInt ("TotalAddCoine");
 		totalcoins = totalcoins + coins;
 		PlayerPrefs.SetInt ("TotalAddCoine", totalcoins);
+		// In a run a credit reaches the run's coins ("TotalCoin") too: it can pay a revive, and
+		// CalCoin, which banks what they gained over the balance, does not lose the run's coins.
+		if (coins > 0 && SceneManager.GetActiveScene ().name == "InGame") {
+			PlayerPrefs.SetInt ("TotalCoin", PlayerPrefs.GetInt ("TotalCoin") + coins);
+		}
 		if (SceneManager.GetActiveScene ().name == "MainMenu") {
 			UpdateGetCoinText ();
 		} else if (SceneManager.GetActiveScene ().name == "InGame" && GameStates.currentState == GAME_STATE.SHOP) {

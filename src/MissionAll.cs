@@ -85,6 +85,17 @@ public class MissionAll : MonoBehaviour
 		return Done (mission) ? "Done" : (Target (mission) - Mathf.Min (Progress (mission), Target (mission))) + " left";
 	}
 
+	/// <summary>Whether a mission not marked done yet has reached its target.</summary>
+	public bool newMissionComplete()
+	{
+		for (int m = 1; m <= 3; m++) {
+			if (!Done (m) && Progress (m) >= Target (m)) {
+				return true;
+			}
+		}
+		return false;
+	}
+
 	public void checkforallmissionComplete()
 	{
 		for (int m = 1; m <= 3; m++) {

@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The save-me countdown: t runs down from 5 while image fills. At 0 the run ends: its score and
-/// coins are banked, then the high-score screen shows on a new best, the game over otherwise.
+/// coins are banked, then the high-score screen shows on a new best, the end-mission screen when the
+/// run completed a mission not done before, the game over otherwise.
 /// </summary>
 public class SaveCooldown : MonoBehaviour
 {
@@ -32,9 +33,10 @@ public class SaveCooldown : MonoBehaviour
 		if (t <= 0) {
 			collingdown = false;
 			bool best = PlayerPrefs.GetInt ("CurrentScore") > PlayerPrefs.GetInt ("FinalHighScore");
+			bool mission = MissionAll.SharedInstance.newMissionComplete ();
 			CenterPlayer.SharedInstance.OnMenuAddScore ();
 			CenterPlayer.SharedInstance.CalCoin ();
-			GameStates.SetCurrent_State_TO (best ? GAME_STATE.HIGHESTSCORE : GAME_STATE.GAMEDECISION);
+			GameStates.SetCurrent_State_TO (best ? GAME_STATE.HIGHESTSCORE : mission ? GAME_STATE.ENDMISSION : GAME_STATE.GAMEDECISION);
 		}
 	}
 }

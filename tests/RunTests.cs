@@ -121,6 +121,43 @@ public class RunTests
 	}
 
 	[Fact]
+	public void AfterATripToTheShopTheReviveButtonIsBackAndPaysWithWhatTheShopGave()
+	{
+		foreach (var (press, ad, coins) in new[] { ("cointry", "btnWatchadd", 160), ("btnapple", "appbtnWatchadd", 0) }) {
+			var game = Playing(("TotalAddCoine", coins));
+			game.Run("wait 5", "click " + press, "click " + ad, "click ingameshopback", "click " + press);
+			Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+			Assert.False(GameManager.SharedInstance.isGamePause);
+			Assert.Equal(coins == 0 ? 0 : 10, game.Pref("TotalAddCoine"));
+			Assert.Equal(0, game.Pref("TotalApple"));
+		}
+	}
+
+	[Fact]
+	public void CoinsCreditedDuringTheRunDoNotCancelTheCoinsItCollected()
+	{
+		var game = Playing(("TotalAddCoine", 20), ("FinalHighScore", 1000));
+		game.Run("wait 5");
+		int collected = game.Pref("TotalCoin") - 20;
+		game.Run("click cointry", "click btnWatchadd", "click ingameshopback", "wait 6");
+		Assert.Equal(GAME_STATE.GAMEDECISION, GameStates.currentState);
+		Assert.Equal(20 + 50 + collected, game.Pref("TotalAddCoine"));
+	}
+
+	[Fact]
+	public void ARunThatCompletesAMissionEndsOnTheEndMissionScreen()
+	{
+		foreach (string button in new[] { "replay", "mainmenu" }) {
+			var game = new GameRun(GameRun.Returning(("RocketPow", 2), ("FinalHighScore", 1000)));
+			game.Run("wait 1", "click play", "wait 3", "click rocket", "click rocket", "wait 30");
+			Assert.Equal(GAME_STATE.ENDMISSION, GameStates.currentState);
+			Assert.Contains("endmissionscreen/emission2text: Use 2 rockets: Done", game.Screen);
+			game.Run("click " + button, "wait 5");
+			Assert.Equal(button == "replay" ? GAME_STATE.INGAME : GAME_STATE.MAIN_MENU, GameStates.currentState);
+		}
+	}
+
+	[Fact]
 	public void AnAppleRevivesAndDoublesTheApplePrice()
 	{
 		var game = Playing(("TotalApple", 3));
