@@ -1406,7 +1406,6 @@ public class GameManager : MonoBehaviour
 			// Commits the language chosen in settings, then re-parses the strings and redraws
 			// every text. The scrollbar of the language list is reset to the top, with a thumb
 			// size of 0.23.
-			btn_lag_count = PlayerPrefs.GetInt("LanguageNumber");
 			ParseJSON.instance.lag_count = btn_lag_count;
 
 

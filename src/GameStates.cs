@@ -21,12 +21,15 @@ public static class GameStates
 
 	/// <summary>
 	/// The purchase-result popup is an overlay: leaving it gives back the previous state that the
-	/// screen under it had, so going back from there does not return to the popup.
+	/// screen under it had, so going back from there does not return to the popup, and removes it
+	/// whether its OK or the back key left it.
 	/// </summary>
 	public static void SetCurrent_State_TO(GAME_STATE state)
 	{
 		if (state == GAME_STATE.INAPPPOPUP) {
 			underPopup = previousState;
+		} else if (currentState == GAME_STATE.INAPPPOPUP && GameManager.SharedInstance != null) {
+			UnityEngine.Object.Destroy (GameManager.SharedInstance.PurchasePopups);
 		}
 		previousState = currentState == GAME_STATE.INAPPPOPUP ? underPopup : currentState;
 		currentState = state;

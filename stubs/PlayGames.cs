@@ -1,5 +1,5 @@
 // Stand-in for the Play Games plug-in (GooglePlayGames, GooglePlayGames.BasicApi): one local player
-// (name from PLAYER_NAME) whose sign-in answers on the next frame, scores kept per leaderboard with their time in playgames.json under
+// (name and id from PLAYER_NAME) whose sign-in answers on the next frame, scores kept per leaderboard with their time in playgames.json under
 // PLAYER_DATA and returned ranked for the asked span, progress reports and sign-out recorded.
 using System;
 using System.Collections.Generic;
@@ -51,7 +51,8 @@ namespace GooglePlayGames
 		}
 
 		public static PlayGamesPlatform Instance { get; private set; }
-		readonly Profile player = new Profile { userName = Environment.GetEnvironmentVariable("PLAYER_NAME") ?? "Player", id = "local-player" };
+		static string Name { get { return Environment.GetEnvironmentVariable("PLAYER_NAME") ?? "Player"; } }
+		readonly Profile player = new Profile { userName = Name, id = "player:" + Name };
 		public ILocalUser localUser { get { return player; } }
 		public readonly List<string> achievements = new List<string>();
 

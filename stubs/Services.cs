@@ -8,19 +8,15 @@ namespace Facebook.Unity
 {
 	public class FacebookResult
 	{
-		public bool Cancelled;
-		public string Error;
 		public string RawResult;
 	}
 
 	public static class FB
 	{
-		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn { get; private set; }
 
 		public static void Init(Action onInitComplete)
 		{
-			IsInitialized = true;
 			onInitComplete?.Invoke();
 		}
 
@@ -87,11 +83,8 @@ namespace Analytics
 {
 	public static class AnalyticsClient
 	{
-		public static readonly List<string> Events = new List<string>();
-
 		public static void LogEvent(string eventName)
 		{
-			Events.Add(eventName);
 			Console.WriteLine("Analytics: event \"" + eventName + "\"");
 		}
 	}

@@ -413,9 +413,7 @@ namespace UnityEngine
 		static void Set(string key, string value) { values[key] = value; changed = true; }
 		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { changed |= values.Remove(key); }
 	}
 

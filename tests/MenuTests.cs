@@ -5,16 +5,19 @@ using Xunit;
 public class MenuTests
 {
 	[Fact]
-	public void LanguagePickedInSettingsIsShownAndKept()
+	public void LanguageConfirmedInSettingsIsKeptAndBackWithoutOkRestoresIt()
 	{
 		var game = new GameRun(GameRun.Returning());
-		game.Run("wait 1", "click settings", "click languagebtn", "click langbtn2", "click settingbackbtn");
-		Assert.Contains("mainmenu/btnworktxt: Werkstatt", game.Screen);
-		Assert.Equal(3, game.Pref("LanguageNumber"));
+		game.Run("wait 1", "click settings", "click languagebtn", "click langbtn7", "click btnok", "click settingbackbtn");
+		Assert.Contains("mainmenu/btnworktxt: Мастерская", game.Screen);
+		Assert.Equal(6, game.Pref("LanguageNumber"));
 
 		game.Start();
-		game.Run("wait 1");
-		Assert.Contains("mainmenu/btnworktxt: Werkstatt", game.Screen);
+		game.Run("wait 1", "click settings", "click languagebtn", "click langbtn2");
+		Assert.Equal(3, game.Pref("LanguageNumber"));
+		game.Run("click settingbackbtn");
+		Assert.Contains("mainmenu/btnworktxt: Мастерская", game.Screen);
+		Assert.Equal(6, game.Pref("LanguageNumber"));
 	}
 
 	[Fact]
@@ -95,6 +98,20 @@ public class MenuTests
 		Assert.False(MySound.SharedInstance.effects.mute);
 		Assert.True(BGSound.SharedInstance.music.isPlaying);
 		Assert.Same(SoundButton.SharedInstance.onSprite, SoundButton.SharedInstance.GetComponent<Image>().sprite);
+	}
+
+	[Fact]
+	public void SoundAndMusicTurnedOffOnThePauseScreenStayOff()
+	{
+		var game = new GameRun(GameRun.Returning());
+		game.Run("wait 1", "click play", "wait 5", "click pause", "click sound1", "click music1", "click resume");
+		Assert.Equal(GAME_STATE.INGAME, GameStates.currentState);
+		Assert.Equal(0, game.Pref(PlayersPrefData.soundStatus));
+		Assert.Equal(0, game.Pref(PlayersPrefData.musicStatus));
+		game.Start();
+		game.Run("wait 1");
+		Assert.True(MySound.SharedInstance.effects.mute);
+		Assert.False(BGSound.SharedInstance.music.isPlaying);
 	}
 
 	[Fact]

@@ -63,14 +63,17 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void UnpaidPurchaseShowsFailureAndOkReturnsToTheShop()
+	public void UnpaidPurchaseShowsFailureAndOkOrBackReturnsToTheShop()
 	{
-		var game = new GameRun(GameRun.Returning());
+		var game = new GameRun(GameRun.Returning(("TutorialStrip", 2)));
 		string printed = game.Run("wait 1", "click shop", "click btnApple", "click appbtnlargepack");
 		Assert.Contains("Store: com.quadarex.100apples not paid", printed);
 		Assert.Contains("PurchasePopup(Clone)/PurchaseText: Purchase failed", game.Screen);
 		Assert.Equal(0, game.Pref("TotalApple"));
 		game.Run("click purchaseok");
+		Assert.Equal(GAME_STATE.SHOP, GameStates.currentState);
+		Assert.DoesNotContain("PurchasePopup", game.Screen);
+		game.Run("click appbtnlargepack", "back");
 		Assert.Equal(GAME_STATE.SHOP, GameStates.currentState);
 		Assert.DoesNotContain("PurchasePopup", game.Screen);
 		game.Run("click shopback");

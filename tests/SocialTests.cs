@@ -38,6 +38,29 @@ public class SocialTests
 	}
 
 	[Fact]
+	public void EachPlayerOnOneDataFolderKeepsHisOwnRow()
+	{
+		var game = new GameRun(GameRun.Returning(("FinalHighScore", 1000), ("TutorialStrip", 2)));
+		try {
+			foreach (var (name, best) in new[] { ("Ada", 1000), ("Bob", 700) }) {
+				System.Environment.SetEnvironmentVariable("PLAYER_NAME", name);
+				PlayerPrefs.SetInt("FinalHighScore", best);
+				game.Run("wait 1");
+				game.Start();
+				Assert.Contains("score " + best + " reported", game.Run("wait 1", "click play", "wait 16"));
+			}
+		} finally {
+			System.Environment.SetEnvironmentVariable("PLAYER_NAME", null);
+		}
+		game.Run("click overmenu", "wait 1", "click leaderboardbutton", "click google");
+		Transform rows = LeaderboardObj.SharedInstance.transform;
+		foreach (var (name, score, rank) in new[] { ("Ada", "1000", "1"), ("Bob", "700", "2") }) {
+			Transform row = RowOf(name, rows).transform;
+			Assert.Equal(score + " " + rank, row.GetChild(2).GetComponent<Text>().text + " " + row.GetChild(3).GetComponent<Text>().text);
+		}
+	}
+
+	[Fact]
 	public void SignedOutTheLeaderboardButtonSignsInFirst()
 	{
 		var game = new GameRun(GameRun.Returning());
