@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -209,34 +210,72 @@ public class RunTests
 	}
 
 	[Fact]
-	public void HowToPlayRunsTheTutorialAndBackReturnsToSettings()
+	public void TutorialStagesLeadFromTheFirstRunToANormalRun()
+	{
+		var game = new GameRun(new Dictionary<string, object> { ["ShieldPow"] = 1 });
+		game.Run("wait 1", "click langbtn5", "click btnok", "wait 12");
+		Assert.StartsWith("scene: MainMenu", game.Screen);
+		Assert.Equal(1, game.Pref("FirstTimeGame"));
+		game.Run("click play", "wait 10");
+		Assert.Equal(2, game.Pref("sectuto"));
+		Assert.Contains("NotifyPowerUp/txtclickshield", game.Screen);
+		int score = game.Pref("CurrentScore");
+		game.Run("wait 1");
+		Assert.Equal(score, game.Pref("CurrentScore"));
+		game.Run("click shield", "wait 1");
+		Assert.Equal(0, game.Pref("ShieldPow"));
+		Assert.True(game.Pref("CurrentScore") > score);
+		Assert.DoesNotContain("NotifyPowerUp", game.Screen);
+		game.Run("wait 20");
+		Assert.Contains("onretryover/RetryButton", game.Screen);
+		game.Run("click mainmenu", "wait 1");
+		Assert.StartsWith("scene: MainMenu", game.Screen);
+		Assert.Equal(1, game.Pref("OnPlaytuto"));
+		game.Run("click play", "wait 5");
+		Assert.Equal(4, game.Pref("sectuto"));
+		Assert.DoesNotContain("TutorialHints", game.Screen);
+		game.Start();
+		game.Run("wait 1");
+		Assert.StartsWith("scene: MainMenu", game.Screen);
+	}
+
+	[Fact]
+	public void HowToPlayPausesOnThePowerUpHintRetryRestartsItAndBackReturnsToSettings()
 	{
 		var game = new GameRun(GameRun.Returning(("TutorialStrip", 2)));
-		game.Run("wait 1", "click settings", "click helpbtn", "wait 5");
+		game.Run("wait 1", "click settings", "click helpbtn", "wait 10");
 		Assert.StartsWith("scene: InGame", game.Screen);
+		Assert.Equal(2, game.Pref("Howtoplay"));
+		Assert.Contains("NotifyPowerUp/txtclickrocket", game.Screen);
+		float dragon = DragonCollision.DragonEnemy.transform.position.y;
+		game.Run("click rocket");
+		Assert.True(DragonCollision.DragonEnemy.transform.position.y < dragon - 5);
+		Assert.False(GameManager.SharedInstance.isGamePause);
+		game.Run("wait 20", "click retry", "wait 1");
 		Assert.Equal(1, game.Pref("Howtoplay"));
 		Assert.Contains("TutorialHints/HowToPlayBack", game.Screen);
 		game.Run("back", "wait 1");
 		Assert.StartsWith("scene: MainMenu", game.Screen);
 		Assert.Equal(GAME_STATE.SETTINGS, GameStates.currentState);
 		Assert.Equal(3, game.Pref("Howtoplay"));
-		Assert.Equal(2, game.Pref("TutorialStrip"));
 	}
 
 	[Fact]
-	public void CaughtInTheTutorialOffersARetryThatRestartsTheStrip()
+	public void CaughtInTheTutorialReplayRestartsTheStageAndRetryTheStrip()
 	{
-		var game = new GameRun(GameRun.Returning(("sectuto", 1)));
-		game.Run("wait 11");
+		var game = new GameRun(GameRun.Returning(("sectuto", 1), ("FirstTimeGame", 1), ("RocketPow", 3)));
+		game.Run("wait 10", "click rocket", "wait 20");
 		Assert.Contains("onretryover/RetryButton: Retry", game.Screen);
 		Assert.NotEqual(GAME_STATE.SAVEME, GameStates.currentState);
-		Assert.Equal(1, InstantiateStrip.RetryCount);
-		game.Run("click retry");
+		Assert.Equal(3, InstantiateStrip.RetryCount);
+		game.Run("click replay", "wait 10");
+		Assert.Contains("NotifyPowerUp/txtclickrocket", game.Screen);
+		game.Run("click rocket", "wait 20", "click retry");
 		Assert.StartsWith("scene: InGame", game.Screen);
 		Assert.DoesNotContain("onretryover/RetryButton", game.Screen);
 		Assert.True(DragonCollision.isDragon);
 		Assert.False(GameManager.SharedInstance.isGamePause);
-		game.Run("wait 7", "click onoverplay", "wait 5");
+		game.Run("wait 5", "click rocket", "wait 20", "click onoverplay", "wait 5");
 		Assert.Equal(2, game.Pref("FirstTimeTutorial"));
 		Assert.DoesNotContain("TutorialHints", game.Screen);
 	}
