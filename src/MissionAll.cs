@@ -85,21 +85,21 @@ public class MissionAll : MonoBehaviour
 		return Done (mission) ? "Done" : (Target (mission) - Mathf.Min (Progress (mission), Target (mission))) + " left";
 	}
 
-	/// <summary>Whether a mission not marked done yet has reached its target.</summary>
+	/// <summary>A mission not marked done yet that has reached its target.</summary>
+	bool Reached(int mission)
+	{
+		return !Done (mission) && Progress (mission) >= Target (mission);
+	}
+
 	public bool newMissionComplete()
 	{
-		for (int m = 1; m <= 3; m++) {
-			if (!Done (m) && Progress (m) >= Target (m)) {
-				return true;
-			}
-		}
-		return false;
+		return Reached (1) || Reached (2) || Reached (3);
 	}
 
 	public void checkforallmissionComplete()
 	{
 		for (int m = 1; m <= 3; m++) {
-			if (!Done (m) && Progress (m) >= Target (m)) {
+			if (Reached (m)) {
 				PlayerPrefs.SetInt ("MissionDone" + m, 1);
 			}
 		}
