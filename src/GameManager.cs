@@ -4179,7 +4179,7 @@ public class GameManager : MonoBehaviour
         
 		if (!callonce) {
 			setAllScreenDisable ();
-			callonce = false;
+			callonce = true;
 			SettingScreen.transform.localScale = Vector3.one;
 			AnimationManager.SharedInstance.Itween (GameStates.currentState.ToString());
 			EventManage.SharedInstance.animcupid.enabled = true;
@@ -4197,7 +4197,7 @@ public class GameManager : MonoBehaviour
 	{
 		if (!callonce) {
 			setAllScreenDisable ();
-			callonce = false;
+			callonce = true;
 
 			if(SceneManager.GetActiveScene().name == "InGame"){
 				
@@ -4309,7 +4309,7 @@ public class GameManager : MonoBehaviour
         txtno.text = ParseJSON.instance.NO;
         exitmsg.text = ParseJSON.instance.Exit;
 
-        StopCoroutine ("WaitEndMission");
+        StopCoroutine ("WaitExitScreen");
 	}
 
 

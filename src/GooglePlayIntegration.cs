@@ -390,6 +390,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (collectcoin >= 16000)
             {
                 isAchivement2 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement2, isAchivement2);
                 unlockAchivement("ACHIEVEMENT_ID_COINS");
             }
         }
@@ -407,6 +408,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (avoidObstacles >= 1000)
             {
                 isAchivement3 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement3, isAchivement3);
                 unlockAchivement("ACHIEVEMENT_ID_OBSTACLES");
             }
         }
@@ -420,6 +422,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (collectShield >= 40)
             {
                 isAchivement4 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement4, isAchivement4);
                 unlockAchivement("ACHIEVEMENT_ID_SHIELD");
             }
         }
@@ -433,6 +436,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (useRocket >= 30)
             {
                 isAchivement5 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement5, isAchivement5);
                 unlockAchivement("ACHIEVEMENT_ID_ROCKET");
             }
         }
@@ -446,6 +450,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (collecttimePowerup >= 40)
             {
                 isAchivement6 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement6, isAchivement6);
                 unlockAchivement("ACHIEVEMENT_ID_TIME");
             }
         }
@@ -459,6 +464,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (savemecount >= 20)
             {
                 isAchivement7 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement7, isAchivement7);
                 unlockAchivement("ACHIEVEMENT_ID_SAVEME");
             }
         }
@@ -472,6 +478,7 @@ public class GooglePlayIntegration : MonoBehaviour
             if (collectMagnet >= 50)
             {
                 isAchivement8 = true;
+                PlayersPrefData.SetBool(PlayersPrefData.isAchivement8, isAchivement8);
                 unlockAchivement("ACHIEVEMENT_ID_MAGNET");
             }
         }
@@ -538,6 +545,10 @@ public class GooglePlayIntegration : MonoBehaviour
             {
 
                 IUserProfile user = FindUser(users, score.userID);
+                if (user == null)
+                {
+                    continue;
+                }
                 print(user.id + "--" + user.userName + "---" + user.isFriend);
                 var p = new LeaderboardPlayer();
                 p.playername = user.userName;
@@ -570,6 +581,10 @@ public class GooglePlayIntegration : MonoBehaviour
             {
 
                 IUserProfile user = FindUser(users, score.userID);
+                if (user == null)
+                {
+                    continue;
+                }
                 print(user.id + "--Weekly--" + user.userName + "---" + user.isFriend);
                 var p = new LeaderboardPlayer();
                 p.playername = user.userName;
@@ -599,6 +614,10 @@ public class GooglePlayIntegration : MonoBehaviour
             {
 
                 IUserProfile user = FindUser(users, score.userID);
+                if (user == null)
+                {
+                    continue;
+                }
                 var p = new LeaderboardPlayer();
                 print(user.id + "--Monthly--" + user.userName + "---" + user.isFriend);
                 p.playername = user.userName;

@@ -1,6 +1,7 @@
 // Stand-in for the Play Games plug-in (GooglePlayGames, GooglePlayGames.BasicApi): one local player
 // (name and id from PLAYER_NAME) whose sign-in answers on the next frame, scores kept per leaderboard with their time in playgames.json under
-// PLAYER_DATA and returned ranked for the asked span, progress reports and sign-out recorded.
+// PLAYER_DATA and returned ranked for the asked span (a score saved without a player name has no
+// profile to load), progress reports and sign-out recorded.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -89,7 +90,8 @@ namespace GooglePlayGames
 		public void LoadUsers(string[] userIDs, Action<IUserProfile[]> callback)
 		{
 			List<Record> records = Records();
-			callback(userIDs.Select(id => (IUserProfile)new Profile { id = id, userName = records.Last(r => r.userID == id).userName }).ToArray());
+			callback(userIDs.Select(id => records.Last(r => r.userID == id)).Where(r => r.userName != null)
+				.Select(r => (IUserProfile)new Profile { id = r.userID, userName = r.userName }).ToArray());
 		}
 
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)

@@ -38,9 +38,11 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void EachPlayerOnOneDataFolderKeepsHisOwnRow()
+	public void EachPlayerOnOneDataFolderKeepsHisOwnRowAndAScoreWithNoProfileIsLeftOut()
 	{
 		var game = new GameRun(GameRun.Returning(("FinalHighScore", 1000), ("TutorialStrip", 2)));
+		System.IO.File.WriteAllText(System.IO.Path.Combine(game.Data, "playgames.json"),
+			"[{\"board\":\"LEADERBOARD_ID\",\"userID\":\"player:Gone\",\"value\":500,\"date\":\"" + System.DateTime.UtcNow.ToString("o") + "\"}]");
 		try {
 			foreach (var (name, best) in new[] { ("Ada", 1000), ("Bob", 700) }) {
 				System.Environment.SetEnvironmentVariable("PLAYER_NAME", name);
