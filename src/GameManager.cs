@@ -3329,9 +3329,9 @@ public class GameManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Monthly copy of assignLeaderboardtoUI, filling LeaderboardObj2 from allplayersMonthly.
+	/// All-time copy of assignLeaderboardtoUI, filling LeaderboardObj2 from allplayersAllTime.
 	/// </summary>
-	public void assignLeaderboardtoUIMonthly()
+	public void assignLeaderboardtoUIAllTime()
 	{
 
 		if (LeaderboardObj2.SharedInstance) {
@@ -3342,24 +3342,24 @@ public class GameManager : MonoBehaviour
 				Destroy(LeaderboardObj2.SharedInstance.transform.transform.GetChild (i).gameObject);
 			}
 
-			if (GooglePlayIntegration.SharedInstance.allplayersMonthly.Count > 0)
+			if (GooglePlayIntegration.SharedInstance.allplayersAllTime.Count > 0)
 			{
-				for (int i = 0; i < GooglePlayIntegration.SharedInstance.allplayersMonthly.Count; i++)
+				for (int i = 0; i < GooglePlayIntegration.SharedInstance.allplayersAllTime.Count; i++)
 				{
 					yPosition -= 74;
 					GameObject player = Instantiate(playerLeaderboardObject, new Vector3(224, yPosition, 0), Quaternion.identity) as GameObject;
 					player.transform.SetParent(LeaderboardObj2.SharedInstance.transform, false);
 					player.transform.localScale = Vector3.one;
-					if (GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playername == GooglePlayIntegration.SharedInstance.username)
+					if (GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playername == GooglePlayIntegration.SharedInstance.username)
 					{
 						player.GetComponent<Image>().color = Color.green;
 					}
-					player.transform.GetChild(1).GetComponent<Text>().text = GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playername;
-					player.transform.GetChild(2).GetComponent<Text>().text = GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playerscore;
-					player.transform.GetChild(3).GetComponent<Text>().text = GooglePlayIntegration.SharedInstance.allplayersMonthly[i].rank;
-					if(GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playerImage != null)
+					player.transform.GetChild(1).GetComponent<Text>().text = GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playername;
+					player.transform.GetChild(2).GetComponent<Text>().text = GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playerscore;
+					player.transform.GetChild(3).GetComponent<Text>().text = GooglePlayIntegration.SharedInstance.allplayersAllTime[i].rank;
+					if(GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playerImage != null)
 					{
-						Sprite sprite = Sprite.Create( GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playerImage, new Rect(0,0,GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playerImage.width,GooglePlayIntegration.SharedInstance.allplayersMonthly[i].playerImage.height),new Vector2(0.5f, 0.5f), 100);
+						Sprite sprite = Sprite.Create( GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playerImage, new Rect(0,0,GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playerImage.width,GooglePlayIntegration.SharedInstance.allplayersAllTime[i].playerImage.height),new Vector2(0.5f, 0.5f), 100);
 						player.transform.GetChild(0).GetComponent<Image>().sprite = sprite;
 					}
 				}
@@ -3472,7 +3472,7 @@ public class GameManager : MonoBehaviour
 
 			if(LeaderboardObj2.SharedInstance.transform.childCount<=0)
 			{
-				assignLeaderboardtoUIMonthly ();
+				assignLeaderboardtoUIAllTime ();
 			}
 			LeaderBoardScreen.transform.GetChild (1).GetChild (1).GetComponent<Scrollbar> ().value = 1;
 		}
@@ -4410,7 +4410,7 @@ public class GameManager : MonoBehaviour
 
 		if(LeaderboardObj2.SharedInstance.transform.childCount<=0)
 		{
-		assignLeaderboardtoUIMonthly ();
+		assignLeaderboardtoUIAllTime ();
 		}
 
 		StopCoroutine ("WaitDecision");

@@ -25,10 +25,7 @@ public class GooglePlayIntegration : MonoBehaviour
 
     public List<LeaderboardPlayer> allplayersDaily = new List<LeaderboardPlayer>();
     public List<LeaderboardPlayer> allplayersWeekly = new List<LeaderboardPlayer>();
-    /// <summary>
-    /// Despite the name, this list is filled from the all-time span, not a monthly one.
-    /// </summary>
-    public List<LeaderboardPlayer> allplayersMonthly = new List<LeaderboardPlayer>();
+    public List<LeaderboardPlayer> allplayersAllTime = new List<LeaderboardPlayer>();
 
     /// <summary>
     /// Crop settings for CalculateTexture: a 96x96 output with a circle of radius 47.5 centred at
@@ -53,7 +50,7 @@ public class GooglePlayIntegration : MonoBehaviour
     public string[] leaderboardid = { "", "LEADERBOARD_ID_1", "LEADERBOARD_ID_2", "LEADERBOARD_ID_3", "LEADERBOARD_ID_4", "LEADERBOARD_ID_5" };
     static IUserProfile[] loadedUsers;
     static IUserProfile[] loadedUsersWeekly;
-    static IUserProfile[] loadedUsersMonthly;
+    static IUserProfile[] loadedUsersAllTime;
 
     public Texture2D[] playeremptyTextures;
 
@@ -113,7 +110,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p1.rank = "1";
         allplayersDaily.Add(p1);
         allplayersWeekly.Add(p1);
-        allplayersMonthly.Add(p1);
+        allplayersAllTime.Add(p1);
 
         LeaderboardPlayer p2 = new LeaderboardPlayer();
         p2.playername = "GameLover12";
@@ -122,7 +119,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p2.rank = "2";
         allplayersDaily.Add(p2);
         allplayersWeekly.Add(p2);
-        allplayersMonthly.Add(p2);
+        allplayersAllTime.Add(p2);
         LeaderboardPlayer p3 = new LeaderboardPlayer();
         p3.playername = "iAmJohn";
         p3.playerscore = "10200";
@@ -130,7 +127,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p3.rank = "3";
         allplayersDaily.Add(p3);
         allplayersWeekly.Add(p3);
-        allplayersMonthly.Add(p3);
+        allplayersAllTime.Add(p3);
         LeaderboardPlayer p4 = new LeaderboardPlayer();
         p4.playername = "SkyDasher31";
         p4.playerscore = "9004";
@@ -138,7 +135,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p4.rank = "4";
         allplayersDaily.Add(p4);
         allplayersWeekly.Add(p4);
-        allplayersMonthly.Add(p4);
+        allplayersAllTime.Add(p4);
         LeaderboardPlayer p5 = new LeaderboardPlayer();
         p5.playername = "Абрам";
         p5.playerscore = "8500";
@@ -146,7 +143,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p5.rank = "5";
         allplayersDaily.Add(p5);
         allplayersWeekly.Add(p5);
-        allplayersMonthly.Add(p5);
+        allplayersAllTime.Add(p5);
         LeaderboardPlayer p6 = new LeaderboardPlayer();
         p6.playername = "Adalbert";
         p6.playerscore = "7554";
@@ -154,7 +151,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p6.rank = "6";
         allplayersDaily.Add(p6);
         allplayersWeekly.Add(p6);
-        allplayersMonthly.Add(p6);
+        allplayersAllTime.Add(p6);
         LeaderboardPlayer p7 = new LeaderboardPlayer();
         p7.playername = "Bailey";
         p7.playerscore = "6754";
@@ -162,7 +159,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p7.rank = "7";
         allplayersDaily.Add(p7);
         allplayersWeekly.Add(p7);
-        allplayersMonthly.Add(p7);
+        allplayersAllTime.Add(p7);
         LeaderboardPlayer p8 = new LeaderboardPlayer();
         p8.playername = "Giuseppe";
         p8.playerscore = "6500";
@@ -170,7 +167,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p8.rank = "8";
         allplayersDaily.Add(p8);
         allplayersWeekly.Add(p8);
-        allplayersMonthly.Add(p8);
+        allplayersAllTime.Add(p8);
         LeaderboardPlayer p9 = new LeaderboardPlayer();
         p9.playername = "NightOwl58";
         p9.playerscore = "6500";
@@ -179,7 +176,7 @@ public class GooglePlayIntegration : MonoBehaviour
         allplayersDaily.Add(p9);
         allplayersWeekly.Add(p9);
 
-        allplayersMonthly.Add(p9);
+        allplayersAllTime.Add(p9);
         LeaderboardPlayer p10 = new LeaderboardPlayer();
         p10.playername = "Swift_Comet";
         p10.playerscore = "6500";
@@ -187,7 +184,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p10.rank = "10";
         allplayersDaily.Add(p10);
         allplayersWeekly.Add(p10);
-        allplayersMonthly.Add(p10);
+        allplayersAllTime.Add(p10);
         LeaderboardPlayer p11 = new LeaderboardPlayer();
         p11.playername = "QuickFox67";
         p11.playerscore = "6352";
@@ -195,7 +192,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p11.rank = "11";
         allplayersDaily.Add(p11);
         allplayersWeekly.Add(p11);
-        allplayersMonthly.Add(p11);
+        allplayersAllTime.Add(p11);
         LeaderboardPlayer p12 = new LeaderboardPlayer();
         p12.playername = "Lee85";
         p12.playerscore = "6113";
@@ -203,7 +200,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p12.rank = "12";
         allplayersDaily.Add(p12);
         allplayersWeekly.Add(p12);
-        allplayersMonthly.Add(p12);
+        allplayersAllTime.Add(p12);
         LeaderboardPlayer p13 = new LeaderboardPlayer();
         p13.playername = "Ronaldo78";
         p13.playerscore = "6000";
@@ -211,7 +208,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p13.rank = "13";
         allplayersDaily.Add(p13);
         allplayersWeekly.Add(p13);
-        allplayersMonthly.Add(p13);
+        allplayersAllTime.Add(p13);
         LeaderboardPlayer p14 = new LeaderboardPlayer();
         p14.playername = "BestGamer677";
         p14.playerscore = "5990";
@@ -219,7 +216,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p14.rank = "14";
         allplayersDaily.Add(p14);
         allplayersWeekly.Add(p14);
-        allplayersMonthly.Add(p14);
+        allplayersAllTime.Add(p14);
         LeaderboardPlayer p15 = new LeaderboardPlayer();
         p15.playername = "HardHitter1";
         p15.playerscore = "5888";
@@ -227,7 +224,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p15.rank = "15";
         allplayersDaily.Add(p15);
         allplayersWeekly.Add(p15);
-        allplayersMonthly.Add(p15);
+        allplayersAllTime.Add(p15);
         LeaderboardPlayer p16 = new LeaderboardPlayer();
         p16.playername = "JohnFKennedy8";
         p16.playerscore = "5751";
@@ -235,7 +232,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p16.rank = "16";
         allplayersDaily.Add(p16);
         allplayersWeekly.Add(p16);
-        allplayersMonthly.Add(p16);
+        allplayersAllTime.Add(p16);
         LeaderboardPlayer p17 = new LeaderboardPlayer();
         p17.playername = "iAmTheBest9";
         p17.playerscore = "5666";
@@ -243,7 +240,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p17.rank = "17";
         allplayersDaily.Add(p17);
         allplayersWeekly.Add(p17);
-        allplayersMonthly.Add(p17);
+        allplayersAllTime.Add(p17);
         LeaderboardPlayer p18 = new LeaderboardPlayer();
         p18.playername = "CoreGamerUU";
         p18.playerscore = "5453";
@@ -251,7 +248,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p18.rank = "18";
         allplayersDaily.Add(p18);
         allplayersWeekly.Add(p18);
-        allplayersMonthly.Add(p18);
+        allplayersAllTime.Add(p18);
         LeaderboardPlayer p19 = new LeaderboardPlayer();
         p19.playername = "iAmTheBest9";
         p19.playerscore = "5000";
@@ -259,7 +256,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p19.rank = "19";
         allplayersDaily.Add(p19);
         allplayersWeekly.Add(p19);
-        allplayersMonthly.Add(p19);
+        allplayersAllTime.Add(p19);
         LeaderboardPlayer p20 = new LeaderboardPlayer();
         p20.playername = "Laila";
         p20.playerscore = "3952";
@@ -267,7 +264,7 @@ public class GooglePlayIntegration : MonoBehaviour
         p20.rank = "20";
         allplayersDaily.Add(p20);
         allplayersWeekly.Add(p20);
-        allplayersMonthly.Add(p20);
+        allplayersAllTime.Add(p20);
     }
 
 
@@ -512,11 +509,11 @@ public class GooglePlayIntegration : MonoBehaviour
          });
     }
 
-    internal void DoPublicLoadScoresMonthly()
+    internal void DoPublicLoadScoresAllTime()
     {
         PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 20, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
         {
-            LoadUsersAndDisplay1Monthly(data.Scores);
+            LoadUsersAndDisplay1AllTime(data.Scores);
         });
     }
 
@@ -599,11 +596,11 @@ public class GooglePlayIntegration : MonoBehaviour
             GameManager.SharedInstance.assignLeaderboardtoUIWeekly();
         });
     }
-    internal void LoadUsersAndDisplay1Monthly(IScore[] scores)
+    internal void LoadUsersAndDisplay1AllTime(IScore[] scores)
     {
         List<string> userIds = new List<string>();
         // Same for the all-time list: it is replaced even when no scores come back.
-        allplayersMonthly = new List<LeaderboardPlayer>();
+        allplayersAllTime = new List<LeaderboardPlayer>();
         foreach (var score in scores)
         {
             userIds.Add(score.userID);
@@ -623,13 +620,13 @@ public class GooglePlayIntegration : MonoBehaviour
                 p.playername = user.userName;
                 p.playerscore = score.formattedValue;
                 playerTexture = user.image;
-                StartCoroutine(UsersLoadedCallbackMonthly(users));
+                StartCoroutine(UsersLoadedCallbackAllTime(users));
 
                 p.playerImage = user.image;
                 p.rank = score.rank + "";
-                allplayersMonthly.Add(p);
+                allplayersAllTime.Add(p);
             }
-            GameManager.SharedInstance.assignLeaderboardtoUIMonthly();
+            GameManager.SharedInstance.assignLeaderboardtoUIAllTime();
         });
     }
     /// <summary>
@@ -647,16 +644,16 @@ public class GooglePlayIntegration : MonoBehaviour
         }
         GameManager.SharedInstance.assignLeaderboardtoUI();
     }
-    IEnumerator UsersLoadedCallbackMonthly(IUserProfile[] users1)
+    IEnumerator UsersLoadedCallbackAllTime(IUserProfile[] users1)
     {
         yield return new WaitForSeconds(10f);
-        loadedUsersMonthly = users1;
-        for (int i = 0; i < loadedUsersMonthly.Length; i++)
+        loadedUsersAllTime = users1;
+        for (int i = 0; i < loadedUsersAllTime.Length; i++)
         {
-            playerTexture = loadedUsersMonthly[i].image;
-            allplayersMonthly[i].playerImage = loadedUsersMonthly[i].image;
+            playerTexture = loadedUsersAllTime[i].image;
+            allplayersAllTime[i].playerImage = loadedUsersAllTime[i].image;
         }
-        GameManager.SharedInstance.assignLeaderboardtoUIMonthly();
+        GameManager.SharedInstance.assignLeaderboardtoUIAllTime();
     }
     IEnumerator UsersLoadedCallbackWeekly(IUserProfile[] users1)
     {
@@ -694,7 +691,7 @@ public class GooglePlayIntegration : MonoBehaviour
         {
             DoPublicLoadScores();
             DoPublicLoadScoresWeekly();
-            DoPublicLoadScoresMonthly();
+            DoPublicLoadScoresAllTime();
         }
         else
         {
