@@ -497,7 +497,7 @@ public class GooglePlayIntegration : MonoBehaviour
     {
         PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 20, LeaderboardCollection.Public, LeaderboardTimeSpan.Daily, (LeaderboardScoreData data) =>
          {
-             LoadUsersAndDisplay1(data.Scores);
+             LoadUsersAndDisplay(data.Scores);
          });
     }
     //weekly
@@ -505,7 +505,7 @@ public class GooglePlayIntegration : MonoBehaviour
     {
         PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 20, LeaderboardCollection.Public, LeaderboardTimeSpan.Weekly, (LeaderboardScoreData data) =>
          {
-             LoadUsersAndDisplay1Weekly(data.Scores);
+             LoadUsersAndDisplayWeekly(data.Scores);
          });
     }
 
@@ -513,14 +513,14 @@ public class GooglePlayIntegration : MonoBehaviour
     {
         PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_ID", LeaderboardStart.PlayerCentered, 20, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, (LeaderboardScoreData data) =>
         {
-            LoadUsersAndDisplay1AllTime(data.Scores);
+            LoadUsersAndDisplayAllTime(data.Scores);
         });
     }
 
     /// <summary>
     /// An empty result leaves the current daily list, sample players included, in place.
     /// </summary>
-    internal void LoadUsersAndDisplay1(IScore[] scores)
+    internal void LoadUsersAndDisplay(IScore[] scores)
     {
         if (scores.Length <= 0)
         {
@@ -562,7 +562,7 @@ public class GooglePlayIntegration : MonoBehaviour
         });
     }
     //weekly
-    internal void LoadUsersAndDisplay1Weekly(IScore[] scores)
+    internal void LoadUsersAndDisplayWeekly(IScore[] scores)
     {
         // Unlike the daily load, there is no length check, so an empty result replaces the weekly
         // list with an empty one.
@@ -596,7 +596,7 @@ public class GooglePlayIntegration : MonoBehaviour
             GameManager.SharedInstance.assignLeaderboardtoUIWeekly();
         });
     }
-    internal void LoadUsersAndDisplay1AllTime(IScore[] scores)
+    internal void LoadUsersAndDisplayAllTime(IScore[] scores)
     {
         List<string> userIds = new List<string>();
         // Same for the all-time list: it is replaced even when no scores come back.
@@ -633,10 +633,10 @@ public class GooglePlayIntegration : MonoBehaviour
     /// After 10 s, copies users[i]'s image into list entry i by position. The daily list must hold
     /// at least as many entries as users. The UI is then refreshed again.
     /// </summary>
-    IEnumerator UsersLoadedCallback(IUserProfile[] users1)
+    IEnumerator UsersLoadedCallback(IUserProfile[] users)
     {
         yield return new WaitForSeconds(10f);
-        loadedUsers = users1;
+        loadedUsers = users;
         for (int i = 0; i < loadedUsers.Length; i++)
         {
             playerTexture = loadedUsers[i].image;
@@ -644,10 +644,10 @@ public class GooglePlayIntegration : MonoBehaviour
         }
         GameManager.SharedInstance.assignLeaderboardtoUI();
     }
-    IEnumerator UsersLoadedCallbackAllTime(IUserProfile[] users1)
+    IEnumerator UsersLoadedCallbackAllTime(IUserProfile[] users)
     {
         yield return new WaitForSeconds(10f);
-        loadedUsersAllTime = users1;
+        loadedUsersAllTime = users;
         for (int i = 0; i < loadedUsersAllTime.Length; i++)
         {
             playerTexture = loadedUsersAllTime[i].image;
@@ -655,10 +655,10 @@ public class GooglePlayIntegration : MonoBehaviour
         }
         GameManager.SharedInstance.assignLeaderboardtoUIAllTime();
     }
-    IEnumerator UsersLoadedCallbackWeekly(IUserProfile[] users1)
+    IEnumerator UsersLoadedCallbackWeekly(IUserProfile[] users)
     {
         yield return new WaitForSeconds(10f);
-        loadedUsersWeekly = users1;
+        loadedUsersWeekly = users;
         for (int i = 0; i < loadedUsersWeekly.Length; i++)
         {
             playerTexture = loadedUsersWeekly[i].image;
