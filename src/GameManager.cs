@@ -789,7 +789,7 @@ public class GameManager : MonoBehaviour
 		GameStates.RegisterStates (GAME_STATE.AFTERSPLASH, AfterSplash);
 		GameStates.RegisterStates (GAME_STATE.SHOP, InAppState);
 		GameStates.RegisterStates (GAME_STATE.BUYSHIELDROCKETINGAME, buyrocketshield);
-		GameStates.RegisterStates (GAME_STATE.HELP, Help1);
+		GameStates.RegisterStates (GAME_STATE.HELP, Help);
 		GameStates.RegisterStates (GAME_STATE.INGAME, InGame);
 		GameStates.RegisterStates (GAME_STATE.STORY, Story1);
         GameStates.RegisterStates (GAME_STATE.LOADING, Loading);
@@ -3642,7 +3642,7 @@ public class GameManager : MonoBehaviour
 	}
 
 
-	IEnumerator waitfor2Sec()
+	IEnumerator waitTimeUnpause()
 	{
 		yield return new WaitForSeconds (.4f);
 		isGamePause = false;
@@ -3955,7 +3955,7 @@ public class GameManager : MonoBehaviour
 			}
 		}
 	}
-	void Help1()
+	void Help()
 	{
 		if (!callonce) {
 			setAllScreenDisable ();
